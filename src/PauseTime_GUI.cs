@@ -2360,11 +2360,11 @@ public class PauseTime_GUI : MonoBehaviour {
 									TotalCoinAvailableAtShopScreen.text = string.Empty+intPrefsVal;
 									TotalCoinAvailableAtMEScreen.text = string.Empty+intPrefsVal;
 									Prefs.SetInt("TotalCoins",intPrefsVal);
-									// The post-increment stores the counter plus one, then
-									// increments again for the duration. Starting from 0, the
-									// stored counter is 1 and the duration is 20 + 20*2 = 60.
-									Prefs.SetInt("UpgradeCounterCapCounter",intPrefsVal_2++);
-									PowerManagerScript.timeIntervalOfCapCopterpower = 20f + 20f*intPrefsVal_2++;
+									// The new level is stored and sets the duration, as
+									// PowerManagerScript.Start does. From 0, the stored level is 1
+									// and the duration is 20 + 20*1 = 40.
+									Prefs.SetInt("UpgradeCounterCapCounter",intPrefsVal_2);
+									PowerManagerScript.timeIntervalOfCapCopterpower = 20f + 20f*intPrefsVal_2;
 									print ("CurrentValueOfCapCopterUpgrade " + intPrefsVal_1.ToString ());
 									// Price steps: 500 to 2000, 2000 to 5000, then doubling (5000
 									// to 10000).
@@ -2402,8 +2402,8 @@ public class PauseTime_GUI : MonoBehaviour {
 										TotalCoinAvailableAtShopScreen.text = string.Empty + intPrefsVal;
 										TotalCoinAvailableAtMEScreen.text = string.Empty + intPrefsVal;
 										Prefs.SetInt ("TotalCoins", intPrefsVal);
-										Prefs.SetInt ("UpgradeCounterMagnet", intPrefsVal_2++);
-										PowerManagerScript.timeIntervalOfMegnetpower = 20f + 20f * intPrefsVal_2++;
+										Prefs.SetInt ("UpgradeCounterMagnet", intPrefsVal_2);
+										PowerManagerScript.timeIntervalOfMegnetpower = 20f + 20f * intPrefsVal_2;
 										if (intPrefsVal_1 == 500) {
 											Prefs.SetInt ("CurrentValueOfMagnetUpgrade", 2000);
 											buyValueTextOfMagnet.text = "2000";
@@ -2438,8 +2438,8 @@ public class PauseTime_GUI : MonoBehaviour {
 									TotalCoinAvailableAtShopScreen.text = string.Empty+intPrefsVal;
 									TotalCoinAvailableAtMEScreen.text = string.Empty+intPrefsVal;
 									Prefs.SetInt("TotalCoins",intPrefsVal);
-									Prefs.SetInt("UpgradeCounterSuperShoes",intPrefsVal_2++);
-									PowerManagerScript.timeIntervalOfSuperShosepower = 20f + 20f*intPrefsVal_2++;
+									Prefs.SetInt("UpgradeCounterSuperShoes",intPrefsVal_2);
+									PowerManagerScript.timeIntervalOfSuperShosepower = 20f + 20f*intPrefsVal_2;
 									if(intPrefsVal_1==500){
 										Prefs.SetInt("CurrentValueOfSuperShoesUpgrade", 2000);
 										buyValueTextOfSuperShoes.text = "2000";
@@ -2473,10 +2473,10 @@ public class PauseTime_GUI : MonoBehaviour {
 									TotalCoinAvailableAtShopScreen.text = string.Empty+intPrefsVal;
 									TotalCoinAvailableAtMEScreen.text = string.Empty+intPrefsVal;
 									Prefs.SetInt("TotalCoins",intPrefsVal);
-									Prefs.SetInt("UpgradeCounterSurfBoard",intPrefsVal_2++);
+									Prefs.SetInt("UpgradeCounterSurfBoard",intPrefsVal_2);
 									// The surfboard duration uses a 10-second base and step, where
 									// the other powers use 20.
-									PowerManagerScript.timeIntervalOfSurfpower = 10f + 10f*intPrefsVal_2++;
+									PowerManagerScript.timeIntervalOfSurfpower = 10f + 10f*intPrefsVal_2;
 									if(intPrefsVal_1==500){
 										Prefs.SetInt("CurrentValueOfSurfBoardUpgrade", 2000);
 										buyValueTextOfSurfBoard.text = "2000";
@@ -2510,8 +2510,8 @@ public class PauseTime_GUI : MonoBehaviour {
 									TotalCoinAvailableAtShopScreen.text = string.Empty+intPrefsVal;
 									TotalCoinAvailableAtMEScreen.text = string.Empty+intPrefsVal;
 									Prefs.SetInt("TotalCoins",intPrefsVal);
-									Prefs.SetInt("UpgradeCounterDoubleRun",intPrefsVal_2++);
-									PowerManagerScript.timeIntervalOf2xMultiplierpower = 20f + 20f*intPrefsVal_2++;
+									Prefs.SetInt("UpgradeCounterDoubleRun",intPrefsVal_2);
+									PowerManagerScript.timeIntervalOf2xMultiplierpower = 20f + 20f*intPrefsVal_2;
 									if(intPrefsVal_1==500){
 										Prefs.SetInt("CurrentValueOfDoubleRunUpgrade", 2000);
 										buyValueTextOfDoubleRun.text = "2000";

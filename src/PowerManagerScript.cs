@@ -298,6 +298,7 @@ public class PowerManagerScript : MonoBehaviour {
 		Invoke ("setoffPowerPickUpEffect", 0.7f);
 		MegnetObject.SetActive (false);
 		MegnetInHandOfPlayer.SetActive (true);
+		PlayerMove_V_2.isMegnetPowerOn = true;
 		
 		// The collected magnet is moved to a new random spot now but stays inactive until its
 		// power ends.
@@ -594,6 +595,7 @@ public class PowerManagerScript : MonoBehaviour {
 		// The key bag grants a key at once. It has no timed power and no bar.
 		script_PlayerMove_V_2.numberOfDefaultKey++;
 		script_PlayerMove_V_2.updateLifeKeys ();
+		PlayerMove_V_2.CoinBag_Collected_Counter = PlayerMove_V_2.CoinBag_Collected_Counter + 1;
 
 
 		PowerPickUpEffect.SetActive (true);
@@ -633,6 +635,7 @@ public class PowerManagerScript : MonoBehaviour {
 		Invoke ("setoffPowerPickUpEffect", 0.7f);
 		MegnetPowerCopyObject.SetActive (false);
 		MegnetInHandOfPlayer.SetActive (true);
+		PlayerMove_V_2.isMegnetPowerOn = true;
 		PlayerMove_V_2.Megnet_Collected_Counter = PlayerMove_V_2.Megnet_Collected_Counter + 1;
 		
 		MegnetPowerIndicatorObjs.SetActive (true);

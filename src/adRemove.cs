@@ -7,6 +7,7 @@ public class adRemove : MonoBehaviour
 	/// Static so the removal holds for every instance and scene for the rest of the session.
 	/// </summary>
 	public static bool adRemovedFromGame;
+	public const string AdRemoverItemId = "com.welneno.hathrajlah.removeadtest";
 	public bool removedAds = false;
 	public bool adRemovedFromGame1 = false;
 	public int adremoverId;
@@ -16,7 +17,7 @@ public class adRemove : MonoBehaviour
 		if (SoomlaStore.Initialized) {
 			// Polls each frame until the store is ready; the static flag stops repeated hiding
 			// once a balance above zero is seen.
-			if (StoreInventory.GetItemBalance("com.welneno.hathrajlah.removeadtest") > 0 && adRemovedFromGame == false) {
+			if (StoreInventory.GetItemBalance(AdRemoverItemId) > 0 && adRemovedFromGame == false) {
 				adRemovedFromGame = true;
 				// removedAds is per instance, so each instance hides the banner and interstitial
 				// at most once.
