@@ -9,13 +9,7 @@ public static class FirstRunnerScene
 	{
 		GameObject root = new GameObject("Scene");
 		root.SetActive(false);
-		GameObject player = GameScene.Make("playerPosition", root.transform, new Vector3(GameScene.Lanes[1], 0.025f, 0f));
-		player.transform.eulerAngles = new Vector3(0f, 180f, 0f);
-		CharacterController controller = player.AddComponent<CharacterController>();
-		controller.center = new Vector3(0f, 0.2f, 0f);
-		controller.height = 0.45f;
-		controller.radius = 0.2f;
-		player.AddComponent<Animation>();
+		GameObject player = GameScene.Runner(root.transform);
 		GameScene.FillEmptyFields(player.AddComponent<PlayerMove>());
 		return new Host(root, null, player.transform);
 	}

@@ -31,12 +31,25 @@ public class GameScene
 
 	public Host NewHost() { return new Host(root, menuCamera, runner.transform); }
 
-	internal static GameObject Make(string name, Transform parent, Vector3 localPosition)
+	static GameObject Make(string name, Transform parent, Vector3 localPosition)
 	{
 		GameObject made = new GameObject(name);
 		made.transform.parent = parent;
 		made.transform.localPosition = localPosition;
 		return made;
+	}
+
+	/// <summary>The runner on the ground, facing -z in the middle lane.</summary>
+	internal static GameObject Runner(Transform scene)
+	{
+		GameObject player = Make("playerPosition", scene, new Vector3(Lanes[1], 0.025f, 0f));
+		player.transform.eulerAngles = new Vector3(0f, 180f, 0f);
+		CharacterController controller = player.AddComponent<CharacterController>();
+		controller.center = new Vector3(0f, 0.2f, 0f);
+		controller.height = 0.45f;
+		controller.radius = 0.2f;
+		player.AddComponent<Animation>();
+		return player;
 	}
 
 	static GameObject Shown(string name, Transform parent, Vector3 localPosition)
@@ -109,14 +122,8 @@ public class GameScene
 		Transform scene = root.transform;
 		Screen.SetResolution(1080, 1920, true);
 
-		// The runner faces -z in the middle lane; its script stays off until a run starts.
-		GameObject player = Make("playerPosition", scene, new Vector3(Lanes[1], 0.025f, 0f));
-		player.transform.eulerAngles = new Vector3(0f, 180f, 0f);
-		CharacterController controller = player.AddComponent<CharacterController>();
-		controller.center = new Vector3(0f, 0.2f, 0f);
-		controller.height = 0.45f;
-		controller.radius = 0.2f;
-		player.AddComponent<Animation>();
+		// The runner's script stays off until a run starts.
+		GameObject player = Runner(scene);
 		AudioSource footsteps = player.AddComponent<AudioSource>();
 		runner = player.AddComponent<PlayerMove_V_2>();
 		runner.enabled = false;
@@ -213,11 +220,16 @@ public class GameScene
 		gui.StoreTabObjects = Make("StoreTabObjects", shop, Vector3.zero);
 		string[] upgrades = { "CAPCOPTER", "MAGNET", "SUPERSHOES", "SURFBOARD", "DOUBLERUN" };
 		List<GameObject>[] bars = { gui.List_Of_CapCopter_Upgradebar, gui.List_Of_Magnet_Upgradebar, gui.List_Of_SuperShoes_Upgradebar, gui.List_Of_SurfBoard_Upgradebar, gui.List_Of_DoubleRun_Upgradebar };
+		GameObject[] buyButtons = new GameObject[upgrades.Length];
 		for (int i = 0; i < upgrades.Length; i++) {
-			GameObject buy = Button("Buy_" + upgrades[i], upgradeTab.transform, 0f, 2f - i);
+			buyButtons[i] = Button("Buy_" + upgrades[i], upgradeTab.transform, 0f, 2f - i);
 			bars[i].AddRange(Many("UpgradeBar_" + upgrades[i] + "_", 4, upgradeTab.transform, false));
-			typeof(PauseTime_GUI).GetField(new[] { "BuyButtonOfCapCopter", "BuyButtonOfMagnet", "BuyButtonOfSuperShoes", "BuyButtonOfSurfBoard", "BuyButtonOfDoubleRun" }[i]).SetValue(gui, buy);
 		}
+		gui.BuyButtonOfCapCopter = buyButtons[0];
+		gui.BuyButtonOfMagnet = buyButtons[1];
+		gui.BuyButtonOfSuperShoes = buyButtons[2];
+		gui.BuyButtonOfSurfBoard = buyButtons[3];
+		gui.BuyButtonOfDoubleRun = buyButtons[4];
 		Button("Buy_KEY", gui.StoreTabObjects.transform, 0f, 0f);
 
 		Button("GoHomeButton", screens["Mission"], -1.2f, 2.5f);

@@ -119,21 +119,21 @@ public class JobTests
 	{
 		Play play = new Play().Do("tap TapToStartText");
 		PowerManagerScript powers = play.scene.powers;
-		Reach(play, powers.MegnetObject);
+		play.Reach(powers.MegnetObject);
 		Assert.True(PlayerMove_V_2.isMegnetPowerOn);
 		Assert.True(powers.MegnetPowerIndicatorObjs.activeSelf);
 		Assert.Contains(powers.MegnetPositionLists, spawnPoint => powers.MegnetObject.transform.parent == spawnPoint.transform);
-		Reach(play, powers.SuperShoseObject);
+		play.Reach(powers.SuperShoseObject);
 		Assert.Equal(7f, PlayerMove_V_2.jumpSpeed);
-		Reach(play, powers.SurfObject);
+		play.Reach(powers.SurfObject);
 		Assert.Equal(6f, PlayerMove_V_2.speed, 3);
-		Reach(play, powers.ScoreMultiplierObject);
+		play.Reach(powers.ScoreMultiplierObject);
 		Assert.Equal(2, PlayerMove_V_2.ScoreMultiplierVariable2x);
 		Assert.Equal("2x", powers.MultiplierTextIndicator.text);
-		Reach(play, powers.CoinBagObject);
+		play.Reach(powers.CoinBagObject);
 		Assert.Equal(6, play.runner.totalKeyCount);
 		Assert.Equal(1, PlayerMove_V_2.CoinBag_Collected_Counter);
-		Reach(play, powers.CapCopterObject);
+		play.Reach(powers.CapCopterObject);
 		Assert.True(PlayerMove_V_2.isFlyPowerOn);
 		Assert.False(PlayerMove_V_2.isSurfPowerOn);
 		Assert.All(powers.UpperCillingColliderList, ceiling => Assert.False(ceiling.isKinematic));
@@ -155,22 +155,15 @@ public class JobTests
 		Play play = new Play().Do("tap TapToStartText");
 		PowerManagerScript powers = play.scene.powers;
 		float speed = PlayerMove_V_2.speed;
-		Reach(play, powers.SurfBoardPowerCopyObject);
+		play.Reach(powers.SurfBoardPowerCopyObject);
 		Assert.Equal(speed + 5f, PlayerMove_V_2.speed, 3);
 		Assert.False(powers.SurfBoardPowerCopyObject.activeSelf);
-		Reach(play, powers.MegnetPowerCopyObject);
+		play.Reach(powers.MegnetPowerCopyObject);
 		Assert.True(PlayerMove_V_2.isMegnetPowerOn);
 		Assert.False(powers.MegnetPowerCopyObject.activeSelf);
-		Reach(play, powers.D2XPowerCopyObject);
+		play.Reach(powers.D2XPowerCopyObject);
 		Assert.Equal(2, PlayerMove_V_2.ScoreMultiplierVariable2x);
 		Assert.False(powers.D2XPowerCopyObject.activeSelf);
-	}
-
-	// Puts the pickup just ahead of the runner, in its lane, and runs into it.
-	static void Reach(Play play, GameObject pickUp)
-	{
-		pickUp.transform.position = play.position + new Vector3(0f, 0.3f, -0.6f);
-		play.Do("wait 0.2");
 	}
 
 	[Fact]

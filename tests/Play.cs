@@ -76,10 +76,18 @@ public class Play
 		return null;
 	}
 
-	/// <summary>Runs into the barrier in the left lane and waits for the life key panel.</summary>
+	/// <summary>Puts the pickup just ahead of the runner, in its lane, and runs into it.</summary>
+	public Play Reach(GameObject pickUp)
+	{
+		pickUp.transform.position = position + new Vector3(0f, 0.3f, -0.6f);
+		return Do("wait 0.2");
+	}
+
+	/// <summary>Starts a run from the main screen, runs into the barrier in the left lane and waits for the life key panel.</summary>
 	public Play DieAtBarrier()
 	{
-		Do("tap TapToStartText", "wait 3", "swipe left", "wait 5");
+		if (PauseTime_GUI.CurrentScreenNumber == 0) Do("tap TapToStartText");
+		Do("wait 3", "swipe left", "wait 5");
 		Assert.True(scene.lifeKeyPanel.activeSelf);
 		return this;
 	}
