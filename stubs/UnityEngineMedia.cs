@@ -31,12 +31,11 @@ namespace UnityEngine
 
 	public class Renderer : Component
 	{
-		Material[] ownMaterials = { new Material() };
+		readonly Material[] ownMaterials = { new Material() };
 		public bool enabled = true;
 
-		public Material material { get { return ownMaterials[0]; } set { ownMaterials[0] = value; } }
-		public Material[] materials { get { return (Material[])ownMaterials.Clone(); } set { ownMaterials = value; } }
-		public bool isVisible { get { return Camera.IsSeen(this); } }
+		public Material material { get { return ownMaterials[0]; } }
+		public Material[] materials { get { return (Material[])ownMaterials.Clone(); } }
 	}
 
 	public class TextMesh : Component

@@ -231,8 +231,6 @@ namespace UnityEngine
 				if (gameObject.activeInHierarchy) Engine.SendToObject(gameObject, visible ? "OnBecameVisible" : "OnBecameInvisible");
 			}
 		}
-
-		internal static bool IsSeen(Renderer renderer) { return seen.Contains(renderer); }
 	}
 
 	public static class Screen
