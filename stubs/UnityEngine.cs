@@ -163,13 +163,7 @@ namespace UnityEngine
 			foreach (Transform child in gameObject.transform.children) CollectComponents(child.gameObject, includeInactive, found);
 		}
 
-		public void SendMessage(string methodName)
-		{
-			foreach (Component component in components.ToArray()) {
-				MonoBehaviour behaviour = component as MonoBehaviour;
-				if (behaviour != null) Engine.Send(behaviour, methodName);
-			}
-		}
+		public void SendMessage(string methodName) { Engine.SendToObject(this, methodName); }
 
 		public static GameObject Find(string name)
 		{

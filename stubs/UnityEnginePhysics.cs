@@ -104,7 +104,11 @@ namespace UnityEngine
 			return t;
 		}
 
-		static bool Moves(Collider c) { return Root(c.transform).GetComponent<Rigidbody>() != null || Root(c.transform).GetComponent<CharacterController>() != null; }
+		static bool Moves(Collider c)
+		{
+			Transform root = Root(c.transform);
+			return root.GetComponent<Rigidbody>() != null || root.GetComponent<CharacterController>() != null;
+		}
 
 		internal static bool Blocks(Collider mover, Vector3 from, Vector3 to)
 		{
