@@ -31,7 +31,7 @@ public class GameScene
 
 	public Host NewHost() { return new Host(root, menuCamera, runner.transform); }
 
-	static GameObject Make(string name, Transform parent, Vector3 localPosition)
+	internal static GameObject Make(string name, Transform parent, Vector3 localPosition)
 	{
 		GameObject made = new GameObject(name);
 		made.transform.parent = parent;
@@ -59,7 +59,7 @@ public class GameScene
 		return made;
 	}
 
-	static Collider Box(GameObject gameObject, Vector3 size, bool isTrigger)
+	internal static Collider Box(GameObject gameObject, Vector3 size, bool isTrigger)
 	{
 		Collider box = gameObject.AddComponent<Collider>();
 		box.size = size;
@@ -68,9 +68,9 @@ public class GameScene
 	}
 
 	// A button of a menu screen: a box collider and a renderer, 6 units in front of the screen's anchor.
-	static GameObject Button(string name, Transform screen, float x, float y)
+	static GameObject Button(string name, Transform screen, float x, float y, float z = 6f)
 	{
-		GameObject button = Shown(name, screen, new Vector3(x, y, 6f));
+		GameObject button = Shown(name, screen, new Vector3(x, y, z));
 		Box(button, new Vector3(1.2f, 0.5f, 0.1f), false);
 		return button;
 	}
@@ -129,10 +129,10 @@ public class GameScene
 		runner.enabled = false;
 		GameObject myman = Make("MymanCube", player.transform, new Vector3(0f, 0.2f, 0f));
 		Box(myman, new Vector3(0.3f, 0.4f, 0.3f), true);
-		CoinTriggerDetectionWithPlayer coinTrigger = myman.AddComponent<CoinTriggerDetectionWithPlayer>();
 		PowerPickUpDetectionWithPlayer pickUpTrigger = myman.AddComponent<PowerPickUpDetectionWithPlayer>();
 
-		GameObject bull = Make("Bull", scene, new Vector3(Lanes[1], 0f, 2.5f));
+		// The bull rides with the runner, 2.5 behind it.
+		GameObject bull = Make("Bull", player.transform, new Vector3(0f, -0.025f, 2.5f));
 		Animation bullAnimation = bull.AddComponent<Animation>();
 		BullBehaviours bullScript = bull.AddComponent<BullBehaviours>();
 
@@ -206,7 +206,8 @@ public class GameScene
 			gui.AllPlayerTexturesList.Add(new Texture2D(64, 64) { name = "PlayerTexture_" + i });
 		}
 		for (int i = 2; i <= 5; i++) {
-			GameObject buy = Button("BuyPlayer_" + i, me, 0f, -2.5f);
+			// A locked character's buy button stands just in front of SelectPlayer.
+			GameObject buy = Button("BuyPlayer_" + i, me, 0f, -1.5f, 5.9f);
 			buy.SetActive(false);
 			gui.PlayerListByeValueButton.Add(buy);
 		}
@@ -292,7 +293,7 @@ public class GameScene
 		runner.PauseButton = gui.PauseButton;
 
 		GameObject lifeKeyObject = Make("LifeKey", scene, Vector3.zero);
-		lifeKeyObject.AddComponent<LifeKey>().playerMoveScript = runner;
+		lifeKeyObject.AddComponent<LifeKey>();
 		gui.LifeKey_gObj = lifeKeyObject;
 		TapToStart tapToStart = Make("TapToStart", scene, Vector3.zero).AddComponent<TapToStart>();
 		tapToStart.playerMoveScript = runner;
@@ -310,7 +311,6 @@ public class GameScene
 
 		CreateMap(scene);
 		CreatePowers(scene, player.transform);
-		coinTrigger.CoinCounterText = Text("CoinCounterText", myman.transform, "0");
 		pickUpTrigger.powerManagerScriptAccessObject = powers;
 
 		RandamMapGenerator reset = Make("RandamMapGenerator", scene, Vector3.zero).AddComponent<RandamMapGenerator>();
@@ -334,9 +334,7 @@ public class GameScene
 			Transform section = Make("MapSection_" + (s + 1), mapObject.transform, new Vector3(0f, 0f, -SectionLength * s)).transform;
 			map.MapSections.Add(section);
 			for (int c = 0; c < 5; c++) {
-				GameObject coin = Shown("Coin_Cube", section, new Vector3(Lanes[(s + 1 + c / 3) % 3], 0.3f, -12f - 2f * c));
-				Box(coin, new Vector3(0.2f, 0.2f, 0.2f), true);
-				coin.AddComponent<CoinBehaviour_FakeCollider>();
+				Shown("Coin_Cube", section, new Vector3(Lanes[(s + 1 + c / 3) % 3], 0.3f, -12f - 2f * c)).AddComponent<CoinBehaviour_FakeCollider>();
 			}
 			GameObject end = Make(s == 2 ? "Cube_TrainEnd" : "SectionEnd", section, new Vector3(0f, 1f, -SectionLength));
 			Box(end, new Vector3(3f, 2f, 0.2f), true);

@@ -9,7 +9,6 @@ public class LifeKey : MonoBehaviour, IStoreAssets {
 
 	public static bool SoomlaKeyStoreOpened = false;
 	public static bool adRemoverPurchaseOpened = false;
-	public PlayerMove_V_2 playerMoveScript;
 
 	void Start ()
 	{
@@ -36,7 +35,6 @@ public class LifeKey : MonoBehaviour, IStoreAssets {
 		StoreInventory.BuyItem("key");
 		SoomlaKeyStoreOpened = false;
 		closeStore();
-		playerMoveScript.updateLifeKeys();
 	}
 
 	public void StartSoomlaLifeTimePurchase ()

@@ -236,9 +236,7 @@ public class PauseTime_GUI : MonoBehaviour {
 
 		void getAllAppScoreSuccessSample(string[] ids,string[] names,int[] scores)
 		{
-			// Indexing [0] throws when the result arrays are empty, so this log line assumes at
-			// least one score.
-			print("getAllAppScoreSuccess "+ids.Length + " score[0]: "+ scores[0]+"names "+names[0]);
+			print("getAllAppScoreSuccess "+ids.Length);
 
 			allScores = new int[ids.Length];
 			allFirstName = new string[ids.Length];
@@ -2034,7 +2032,7 @@ public class PauseTime_GUI : MonoBehaviour {
 
 					}else if(MouseClickObjectName == "Help_Buttion"){
 						
-						
+						backButtonAtSettingScreen.SetActive(true);
 						CurrentScreenNumber = 8;
 
 					}
@@ -2604,6 +2602,8 @@ public class PauseTime_GUI : MonoBehaviour {
 				case 8:
 
 					if(MouseClickObjectName == "BackButton"){
+						// Settings opened from the pause screen (time almost stopped) keep their BackButton.
+						backButtonAtSettingScreen.SetActive(Time.timeScale != 1);
 						cam.transform.position = SecCameraAtSettingScreenPosition.position;	
 						CurrentScreenNumber = 3;
 

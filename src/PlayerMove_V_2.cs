@@ -380,7 +380,6 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	
 	speed = 5.0f; 	// speedvariation
 	speedCasted = 5;
-	Invoke ("ScoreUpdationAtEveryHalfSecond", 0.4f);
  	
  	Invoke ("WaitForDiableTrueCoroutine" , 2);// two second delay between player hides behind the bull untill player dies
 	

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Brings the whole game back to how it was at launch, in place: the run stops, the runner and
-/// the bull go back, and the scripts' own Start methods restore the screens, map, coins, cars and
-/// powers.
+/// Brings the whole game back to how it was at launch, in place: the run stops, the runner, the
+/// bull and the game camera go back, and the scripts' own Start methods restore the screens, map,
+/// coins, cars and powers.
 /// </summary>
 public class RandamMapGenerator : MonoBehaviour {
 
@@ -17,6 +17,7 @@ public class RandamMapGenerator : MonoBehaviour {
 	Vector3 playerStartPosition;
 	Vector3 playerStartEulers;
 	Vector3 bullStartPosition;
+	Vector3 cameraStartPosition;
 
 	void Awake ()
 	{
@@ -24,6 +25,7 @@ public class RandamMapGenerator : MonoBehaviour {
 		playerStartPosition = playerMoveScript.transform.position;
 		playerStartEulers = playerMoveScript.transform.eulerAngles;
 		bullStartPosition = bullScript.transform.position;
+		cameraStartPosition = playerMoveScript.cam.transform.position;
 	}
 
 	public void ResetWholeGame ()
@@ -37,6 +39,8 @@ public class RandamMapGenerator : MonoBehaviour {
 		bullScript.transform.position = bullStartPosition;
 		bullScript.enabled = true;
 		bullScript.SendMessage("Start");
+		// So that a car the last run passed is not seen, and started, from where that run ended.
+		playerMoveScript.cam.transform.position = cameraStartPosition;
 
 		// Collected coins are inactive; they are shown again before their Start puts them back.
 		foreach(CoinBehaviour_FakeCollider coin in mapGeneratorScript.GetComponentsInChildren<CoinBehaviour_FakeCollider>(true))
@@ -44,6 +48,7 @@ public class RandamMapGenerator : MonoBehaviour {
 			coin.gameObject.SetActive(true);
 			coin.SendMessage("Start");
 		}
+		CoinBehaviour_FakeCollider.CoinScoreCounterText.text = "0";
 		foreach(CarBehaviour car in mapGeneratorScript.GetComponentsInChildren<CarBehaviour>(true))
 		{
 			car.SendMessage("Start");
@@ -56,6 +61,7 @@ public class RandamMapGenerator : MonoBehaviour {
 		powerManagerScript.CapCopterObject.SetActive(true);
 		powerManagerScript.ScoreMultiplierObject.SetActive(true);
 		powerManagerScript.CoinBagObject.SetActive(true);
+		powerManagerScript.D2XPowerCopyObject.SetActive(true);
 		powerManagerScript.SendMessage("Start");
 
 		pauseTimeScript.SendMessage("Start");

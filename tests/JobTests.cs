@@ -96,15 +96,13 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Coins_AreCollectedAndCounted_ByDistanceAndByTheRunnersTrigger()
+	public void Coins_AreCollectedByDistanceInTheGame_AndByTriggerInTheFirstRunnersScene()
 	{
 		Play play = new Play().Do("tap TapToStartText", "wait 3");
-		Assert.True(CoinTriggerDetectionWithPlayer.CoinCollectedCounter > 0);
-		Assert.Equal("" + CoinTriggerDetectionWithPlayer.CoinCollectedCounter, play.Find("CoinCounterText").GetComponent<TextMesh>().text);
-
-		play = new Play().Do("wait 3", "tap TapToStartText", "wait 3");
 		Assert.Equal(3, CoinBehaviour_FakeCollider.coinCounter);
 		Assert.Equal("3", play.scene.coinText.text);
+		CoinBehaviour_FakeCollider[] coins = play.scene.map.GetComponentsInChildren<CoinBehaviour_FakeCollider>(true);
+		Assert.Equal(3, System.Array.FindAll(coins, coin => !coin.gameObject.activeSelf).Length);
 		Assert.Contains(play.output, line => line.StartsWith("StarEffect_") && line.EndsWith(" shown"));
 
 		// The two coins of the right lane are pulled across to the runner in the middle lane.
@@ -112,6 +110,11 @@ public class JobTests
 		play.Do("wait 1");
 		Assert.All(play.scene.map.MapSections[0].GetComponentsInChildren<CoinBehaviour_FakeCollider>(true), coin => Assert.False(coin.gameObject.activeSelf));
 		Assert.True(CoinBehaviour_FakeCollider.coinCounter > 3);
+
+		Play.FreshStatics();
+		Host host = FirstRunnerScene.Create();
+		host.Launch();
+		Assert.Contains("CoinCounterText: 3", host.Command("wait 3"));
 	}
 
 	[Fact]
@@ -229,9 +232,10 @@ public class JobTests
 		play.Do("wait 5");
 		Assert.False(play.runner.BBScript.enabled);
 
-		play.runner.bullObj.position = new Vector3(0f, 0f, -40f);
-		play.Do("tap TapToStartText", "wait 4.2");
-		Assert.Equal(-39.8f, play.runner.bullObj.position.z, 3);
+		play.Do("tap TapToStartText", "wait 3");
+		Assert.Equal(2.5f, play.runner.bullObj.position.z - play.position.z, 3);
+		play.Do("wait 9");
+		Assert.InRange(play.runner.bullObj.position.z - play.position.z, 3.95f, 4.15f);
 	}
 
 	[Fact]
@@ -270,6 +274,9 @@ public class JobTests
 		play.Do("tap SettingButton");
 		Assert.Equal(3, PauseTime_GUI.CurrentScreenNumber);
 		Assert.True(banner.isShown);
+		play.Do("tap Help_Buttion", "tap BackButton");
+		Assert.Equal(3, PauseTime_GUI.CurrentScreenNumber);
+		Assert.False(play.gui.backButtonAtSettingScreen.activeSelf);
 		play.Do("tap Sound_OnButtion");
 		Assert.Equal(0f, AudioListener.volume);
 		play.Do("tap Sound_OffButtion");
@@ -281,7 +288,15 @@ public class JobTests
 		Assert.Equal(0, PauseTime_GUI.CurrentScreenNumber);
 		Assert.False(banner.isShown);
 
-		play.Do("tap TapToStartText", "wait 1", "tap PauseButton", "tap SettingButton", "tap Help_Buttion");
+		// Far enough to take coins and the 2x copy, and to pass the car.
+		play = new Play();
+		CarBehaviour car = play.scene.map.GetComponentsInChildren<CarBehaviour>(true)[0];
+		Vector3 carStart = car.transform.localPosition;
+		play.Do("tap TapToStartText", "wait 14");
+		Assert.True(car.transform.position.z > play.scene.gameCamera.transform.position.z);
+		Assert.False(play.scene.powers.D2XPowerCopyObject.activeSelf);
+		Assert.NotEqual("0", play.scene.coinText.text);
+		play.Do("tap PauseButton", "tap SettingButton", "tap Help_Buttion");
 		Assert.Equal(8, PauseTime_GUI.CurrentScreenNumber);
 		play.Do("tap BackButton");
 		Assert.Equal(3, PauseTime_GUI.CurrentScreenNumber);
@@ -294,6 +309,10 @@ public class JobTests
 		Assert.Equal(0f, play.position.z, 2);
 		Assert.Equal(play.gui.SecCameraAtMainScreenPosition.position.x, play.scene.menuCamera.transform.position.x);
 		Assert.All(play.scene.map.GetComponentsInChildren<CoinBehaviour_FakeCollider>(true), coin => Assert.True(coin.gameObject.activeSelf));
+		Assert.Equal("0", play.scene.coinText.text);
+		Assert.True(play.scene.powers.D2XPowerCopyObject.activeSelf);
+		Assert.False(car.enabled);
+		Assert.Equal(carStart, car.transform.localPosition);
 	}
 
 	static BannerView BannerOf(Play play)
@@ -308,15 +327,18 @@ public class JobTests
 		Assert.Equal(2, PauseTime_GUI.PlayerNumber);
 		Assert.Equal("Runner 2", play.gui.PlayerNo.text);
 		Assert.True(play.gui.PlayerListByeValueButton[0].activeSelf);
-		play.Do("tap BuyPlayer_2");
+		play.Do("tap SelectPlayer");
 		Assert.True(play.gui.notEnoughCoinsTextIndicator.activeSelf);
 		Assert.Equal(0, Play.Pref("isUnlockedPlaye_2"));
+		Assert.Equal(1, Play.Pref("PlayerSelected"));
 
 		Play.SetPref("TotalCoins", 70000);
-		play.Do("tap BuyPlayer_2", "tap SelectPlayer");
+		play.Do("tap SelectPlayer");
 		Assert.Equal(10000, Play.Pref("TotalCoins"));
 		Assert.Equal(1, Play.Pref("isUnlockedPlaye_2"));
 		Assert.False(play.gui.PlayerListByeValueButton[0].activeSelf);
+		Assert.Equal(1, Play.Pref("PlayerSelected"));
+		play.Do("tap SelectPlayer");
 		Assert.Equal(2, Play.Pref("PlayerSelected"));
 		Assert.Equal("PlayerTexture_2", play.gui.MainPlayerMaterial.mainTexture.name);
 		Assert.True(play.gui.ObjectOfPlayer_2.activeSelf);
@@ -331,7 +353,10 @@ public class JobTests
 	[Fact]
 	public void Shop_BuysAnUpgrade_AndTheKeyStoreAnswersUnpaid()
 	{
-		Play play = new Play().Do("tap ShopButton", "tap Buy_KEY");
+		Play play = new Play();
+		Play.SetPref("LifeKeyCount", 5);
+		play.Do("tap ShopButton", "tap Buy_KEY");
+		Assert.Equal(5, Play.Pref("LifeKeyCount"));
 		Assert.False(PauseTime_GUI.cartOpened);
 		Assert.False(LifeKey.SoomlaKeyStoreOpened);
 		Assert.Equal(0, StoreInventory.GetItemBalance("key"));
@@ -349,6 +374,10 @@ public class JobTests
 		Assert.Equal(40f, PowerManagerScript.timeIntervalOfCapCopterpower);
 		play.Do("tap _PowerUpsButton");
 		Assert.True(play.gui.StoreTabObjects.activeSelf);
+
+		play = new Play().DieAtBarrier().Do("press CloseKeyPanel", "tap ShopButton", "tap Buy_KEY");
+		Assert.Equal(5, Play.Pref("LifeKeyCount"));
+		Assert.Equal("Life Key:5", play.runner.lifeKeyCount.text);
 	}
 
 	[Fact]
@@ -420,6 +449,11 @@ public class JobTests
 		Assert.Equal(play.gui.SecCameraAtFacebookScreenPosition.position.x, play.scene.menuCamera.transform.position.x);
 		play.Do("tap GoHomeButton", "tap TapToStartText", "wait 1");
 		Assert.Equal("Local: " + best, play.gui.FacebookTextMesh.text);
+
+		// A fresh player has no score there yet: the empty leaderboard is shown all the same.
+		play = new Play().Do("tap GoFacebookButton", "tap GoFacebookButton");
+		Assert.Equal(5, PauseTime_GUI.CurrentScreenNumber);
+		Assert.DoesNotContain("Exception", play.log.ToString());
 	}
 
 	[Fact]
@@ -431,7 +465,8 @@ public class JobTests
 		int coins = Play.Pref("TotalCoins");
 		play.Do("tap MyPaswrdButton", "type wrong word");
 		Assert.Equal(coins, Play.Pref("TotalCoins"));
-		play.Do("tap MyPaswrdButton", "type Jordan Vale 1024 @");
+		string word = (string)typeof(PauseTime_GUI).GetField("myCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(play.gui);
+		play.Do("tap MyPaswrdButton", "type " + word);
 		Assert.Equal(coins + 50000, Play.Pref("TotalCoins"));
 
 		play = new Play().Do("tap MeButton", "tap GoHomeButton", "tap ShopButton", "tap GoHomeButton", "tap MeButton", "tap PlayerNextButton", "tap GoHomeButton", "tap SettingButton", "tap Sound_OnButtion", "tap GoHomeButton");

@@ -34,6 +34,10 @@ public class RuleTests
 		Assert.False(play.scene.lifeKeyPanel.activeSelf);
 		Assert.Equal(0, Play.Pref("LifeKeyCount"));
 		Assert.False(PlayerMove_V_2.isDead);
+		// The score rises at its rate before the death: 5 every 0.18 s.
+		int score = PlayerMove_V_2.scoreOfRun;
+		play.Do("wait 1");
+		Assert.InRange(PlayerMove_V_2.scoreOfRun - score, 25, 30);
 
 		play = new Play();
 		Play.SetPref("LifeKeyCount", 0);
