@@ -21,8 +21,8 @@ public class FakeCollider2xMultiplierPower : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Each OnBecameVisible starts one more polling coroutine, and coroutines keep running after
-	/// enabled is set false.
+	/// Each OnBecameVisible starts the polling coroutine and OnBecameInvisible stops it, as
+	/// coroutines keep running after enabled is set false.
 	/// </summary>
 	void OnBecameVisible()
 	{
@@ -33,6 +33,7 @@ public class FakeCollider2xMultiplierPower : MonoBehaviour
 	void OnBecameInvisible()
 	{
 		enabled = false;
+		StopAllCoroutines();
 	}
 
 

@@ -57,6 +57,12 @@ public class LoadAd: MonoBehaviour
 		RequestInterstitial ();
 	}
 
+	// The native ads outlive the scene; a reloaded scene requests its own.
+	void OnDestroy(){
+		bannerView.Destroy ();
+		interstitial.Destroy ();
+	}
+
 	public void showBanner(){
 		bannerView.Show ();
 	}

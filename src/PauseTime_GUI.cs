@@ -158,6 +158,7 @@ public class PauseTime_GUI : MonoBehaviour {
 
 	private List<object> scoreList;
 	private bool isPausedCounterStart;
+	private bool isMissionRewardGiven;
 	public GameObject TranprentBG;
 	private int currentScore;
 	public ExitPopManager EPM;
@@ -296,11 +297,11 @@ public class PauseTime_GUI : MonoBehaviour {
 						if (pictureResult.Error != null)
 						{
 							Debug.Log(pictureResult.Error);
-							profPicDisplayTop10[0].GetComponent<Material>().mainTexture = proPicDefault;
+							profPicDisplayTop10[0].GetComponent<Renderer>().material.mainTexture = proPicDefault;
 						}
 						else
 						{
-							profPicDisplayTop10[0].GetComponent<Material>().mainTexture = pictureResult.Texture;
+							profPicDisplayTop10[0].GetComponent<Renderer>().material.mainTexture = pictureResult.Texture;
 							proPicTop10[0] = pictureResult.Texture;
 						}
 					}
@@ -509,6 +510,7 @@ public class PauseTime_GUI : MonoBehaviour {
 		sceCounter=2;
 		CurrentScreenNumber = 0;
 		isGameOver = false;
+		isMissionRewardGiven = false;
 		if(Prefs.GetInt("IsI-adRemoved",out intPrefsVal)){
 			switch(intPrefsVal){
 			case 0:
@@ -2793,7 +2795,8 @@ public class PauseTime_GUI : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Raises the run multiplier by one only when all three missions are stored as complete.
+	/// Raises the run multiplier by one, once a run, only when all three missions are stored as
+	/// complete.
 	/// </summary>
 	public void MissionComplitionEffectAtPauseTime(){
 		if(Prefs.GetInt("Mission_1_Completion",out intPrefsVal)){
@@ -2803,7 +2806,8 @@ public class PauseTime_GUI : MonoBehaviour {
 					if(intPrefsVal==1){
 
 						if(Prefs.GetInt("Mission_3_Completion",out intPrefsVal)){
-							if(intPrefsVal==1){
+							if(intPrefsVal==1 && !isMissionRewardGiven){
+								isMissionRewardGiven = true;
 								PlayerMove_V_2.ScoreMultiplierVariable2x++;
 								ScoreMultiplierTextAtPlayArea.text = string.Empty + PlayerMove_V_2.ScoreMultiplierVariable2x + "x";
 							}

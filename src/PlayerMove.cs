@@ -115,7 +115,7 @@ public class PlayerMove : MonoBehaviour
 					
 					// Lane -1 sits at x 0.827809 and lane 0 at -0.02219102, so going down one lane
 					// adds 0.85 to x: -0.022 + 0.85 = 0.828.
-					targetPosition = new Vector3(transform.position.x + 0.85f, 0, transform.position.z - 2);
+					targetPosition = new Vector3(transform.position.x + 0.85f, transform.position.y, transform.position.z);
 					
 					if (controller.isGrounded)
 						_characterState = CharacterState.SlideLeft;
@@ -138,7 +138,7 @@ public class PlayerMove : MonoBehaviour
 					{
 						previousPosition = transform.position;
 						
-						targetPosition = new Vector3(transform.position.x - 0.85f, 0, transform.position.z - 2);
+						targetPosition = new Vector3(transform.position.x - 0.85f, transform.position.y, transform.position.z);
 						
 						if (controller.isGrounded)
 							_characterState = CharacterState.SlideRight;
@@ -200,7 +200,8 @@ public class PlayerMove : MonoBehaviour
 		
 		if (_characterState == CharacterState.Run) {
 			GetComponent<Animation>()[runAnimation.name].speed = runAnimationSpeed;
-			GetComponent<Animation>().CrossFade(runAnimation.name);
+			// StopAll also fades out the held jump and slide clips of the higher layers.
+			GetComponent<Animation>().CrossFade(runAnimation.name, 0.3f, PlayMode.StopAll);
 		}
 		
 		// Once lerpMoving passes 1, the x position snaps to the exact lane value and drift cannot
@@ -245,8 +246,10 @@ public class PlayerMove : MonoBehaviour
 		lerpMoving += Time.deltaTime * 2;
 		
 		// The step cap is speedTomove * lerpMoving, so the 0.85 lane offset is reached once
-		// lerpMoving is about 0.43.
-		transform.position = Vector3.MoveTowards(previousPosition, targetPosition, speedTomove * lerpMoving);
+		// lerpMoving is about 0.43. Only x moves here, so the run and a jump go on meanwhile.
+		Vector3 temp = transform.position;
+		temp.x = Vector3.MoveTowards(previousPosition, targetPosition, speedTomove * lerpMoving).x;
+		transform.position = temp;
 		if (lerpMoving > 1.0f)
 			isLerping = false;
 		

@@ -453,11 +453,14 @@ public class PowerManagerScript : MonoBehaviour {
 		CancelInvoke ("DisplayPowerOfCap");
 		CancelInvoke ("waitForCapCopterPowerOff");
 
-		// Flying replaces any surfboard run. Both surf variants' timers are cancelled, and the
-		// surf state and bar are cleared just below.
+		// Flying replaces any surfboard run. A running surf variant ends at once (its speed
+		// back, its pickup shown), both surf variants' timers are cancelled, and the surf state
+		// and bar are cleared just below.
 		CancelInvoke ("DisplayPowerOfSurfCOPY");
+		if (IsInvoking ("waitForSurfPowerOffCOPY")) waitForSurfPowerOffCOPY ();
 		CancelInvoke ("waitForSurfPowerOffCOPY");
 		CancelInvoke ("DisplayPowerOfSurf");
+		if (IsInvoking ("waitForSurfPowerOff")) waitForSurfPowerOff ();
 		CancelInvoke ("waitForSurfPowerOff");
 
 		CapCopterObject.SetActive (false);
@@ -618,7 +621,7 @@ public class PowerManagerScript : MonoBehaviour {
 	/// <summary>
 	/// This variant belongs to the pre-placed MegnetPowerCopyObject. That object is only hidden
 	/// here, not respawned. It shares the bar, the duration and the in-hand model with the regular
-	/// magnet.
+	/// magnet, whose running power ends here so that its pickup is shown again.
 	/// </summary>
 	public void setOffMegnetPowerCOPY ()
 	{
@@ -627,6 +630,7 @@ public class PowerManagerScript : MonoBehaviour {
 
 		CancelInvoke ("DisplayPowerOfMegnet");
 		
+		if (IsInvoking ("waitForMegnetPowerOff")) waitForMegnetPowerOff ();
 		CancelInvoke ("waitForMegnetPowerOff");
 
 		rendomValueForMegnetPosition = Random.Range (0, 10);
@@ -671,6 +675,8 @@ public class PowerManagerScript : MonoBehaviour {
 		CancelInvoke ("waitForSurfPowerOffCOPY");
 
 		CancelInvoke ("DisplayPowerOfSurf");
+		// A running regular surf ends first: its speed back, its pickup shown.
+		if (IsInvoking ("waitForSurfPowerOff")) waitForSurfPowerOff ();
 		CancelInvoke ("waitForSurfPowerOff");
 
 		SurfBoardPowerCopyObject.SetActive (false);
@@ -715,9 +721,10 @@ public class PowerManagerScript : MonoBehaviour {
 
 	public void setOff2xMultiplierPowerCOPY ()
 	{
-		// Both multiplier variants share one bar and one duration. Each cancels the other's timers
-		// before starting its own.
+		// Both multiplier variants share one bar and one duration. A running regular multiplier
+		// ends first (halved back, its pickup shown); then the timers are cancelled.
 		CancelInvoke ("DisplayPowerOfD2x");
+		if (IsInvoking ("waitForMultiplierPowerOff")) waitForMultiplierPowerOff ();
 		CancelInvoke ("waitForMultiplierPowerOff");
 
 		CancelInvoke ("DisplayPowerOfD2xCOPY");

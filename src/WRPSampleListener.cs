@@ -308,8 +308,7 @@ public class WRPSampleListener : MonoBehaviour
 	/// </summary>
 	void getAllAppAchievementsSuccessSample(string[] url, string[] type, string[] title,string[] image_url,string[] description,string[] updated_time,string[] points,string[] achievement_id)
 	{
-		// Reads url[0], so an empty array throws IndexOutOfRangeException here.
-		print ("SampleListener "+url[0]);
+		print ("SampleListener "+url.Length);
 	}
 	
 	void updateActionPropertyFailedSample(string error)

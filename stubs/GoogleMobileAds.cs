@@ -26,6 +26,7 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { isLoaded = true; }
 		public void Show() { isShown = true; }
 		public void Hide() { isShown = false; }
+		public void Destroy() { isLoaded = isShown = false; }
 	}
 
 	public class InterstitialAd

@@ -66,6 +66,7 @@ namespace UnityEngine
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
 		public void CancelInvoke() { Engine.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
+		public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
 		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 		public static void print(object message) { Debug.Log(message); }
@@ -296,6 +297,11 @@ namespace UnityEngine
 		internal static void CancelInvoke(MonoBehaviour owner, string methodName)
 		{
 			invocations.RemoveAll(i => i.owner == owner && (methodName == null || i.methodName == methodName));
+		}
+
+		internal static bool IsInvoking(MonoBehaviour owner, string methodName)
+		{
+			return invocations.Exists(i => i.owner == owner && i.methodName == methodName);
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

@@ -53,12 +53,27 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 	}
 
-	/// <summary>Keeps which clip plays; clips are known by name only.</summary>
+	public enum PlayMode { StopSameLayer, StopAll }
+
+	/// <summary>
+	/// Keeps which clip plays on each layer; the highest layer's clip is the one seen (playing).
+	/// Clips are known by name only and have no length, so a clip plays until it is stopped or
+	/// replaced on its layer, and a cross-fade is at once.
+	/// </summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
+		readonly SortedDictionary<int, string> playingOnLayer = new SortedDictionary<int, string>();
 		public WrapMode wrapMode;
-		public string playing;
+
+		public string playing
+		{
+			get {
+				string top = null;
+				foreach (string clipName in playingOnLayer.Values) top = clipName;
+				return top;
+			}
+		}
 
 		public AnimationState this[string clipName]
 		{
@@ -69,9 +84,16 @@ namespace UnityEngine
 			}
 		}
 
-		public bool Play(string clipName) { playing = this[clipName].name; return true; }
+		public bool Play(string clipName) { playingOnLayer[this[clipName].layer] = clipName; return true; }
 		public void CrossFade(string clipName) { Play(clipName); }
-		public void Stop() { playing = null; }
+
+		public void CrossFade(string clipName, float fadeLength, PlayMode mode)
+		{
+			if (mode == PlayMode.StopAll) Stop();
+			Play(clipName);
+		}
+
+		public void Stop() { playingOnLayer.Clear(); }
 	}
 
 	public class AudioClip : Object { }

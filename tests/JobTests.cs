@@ -136,9 +136,12 @@ public class JobTests
 		play.Reach(powers.CoinBagObject);
 		Assert.Equal(6, play.runner.totalKeyCount);
 		Assert.Equal(1, PlayerMove_V_2.CoinBag_Collected_Counter);
+		// The cap copter ends a running surfboard: its speed back, its pickup shown again.
 		play.Reach(powers.CapCopterObject);
 		Assert.True(PlayerMove_V_2.isFlyPowerOn);
 		Assert.False(PlayerMove_V_2.isSurfPowerOn);
+		Assert.Equal(5f, PlayerMove_V_2.speed, 3);
+		Assert.True(powers.SurfObject.activeSelf);
 		Assert.All(powers.UpperCillingColliderList, ceiling => Assert.False(ceiling.isKinematic));
 		Assert.True(powers.CapIndicatorScale.localScale.x < 0.6082197f);
 
@@ -153,20 +156,23 @@ public class JobTests
 	}
 
 	[Fact]
-	public void PowerUpCopies_StartOnce()
+	public void PowerUpCopies_StartOnce_AndEndTheRegularPowerThatRuns()
 	{
 		Play play = new Play().Do("tap TapToStartText");
 		PowerManagerScript powers = play.scene.powers;
 		float speed = PlayerMove_V_2.speed;
-		play.Reach(powers.SurfBoardPowerCopyObject);
+		play.Reach(powers.SurfObject).Reach(powers.SurfBoardPowerCopyObject);
 		Assert.Equal(speed + 5f, PlayerMove_V_2.speed, 3);
 		Assert.False(powers.SurfBoardPowerCopyObject.activeSelf);
-		play.Reach(powers.MegnetPowerCopyObject);
+		Assert.True(powers.SurfObject.activeSelf);
+		play.Reach(powers.MegnetObject).Reach(powers.MegnetPowerCopyObject);
 		Assert.True(PlayerMove_V_2.isMegnetPowerOn);
 		Assert.False(powers.MegnetPowerCopyObject.activeSelf);
-		play.Reach(powers.D2XPowerCopyObject);
+		Assert.True(powers.MegnetObject.activeSelf);
+		play.Reach(powers.ScoreMultiplierObject).Reach(powers.D2XPowerCopyObject);
 		Assert.Equal(2, PlayerMove_V_2.ScoreMultiplierVariable2x);
 		Assert.False(powers.D2XPowerCopyObject.activeSelf);
+		Assert.True(powers.ScoreMultiplierObject.activeSelf);
 	}
 
 	[Fact]
@@ -501,5 +507,16 @@ public class JobTests
 		Assert.Equal("runAnimation", animation.playing);
 		host.Command("swipe up");
 		Assert.True(runner.position.y > 0.1f);
+
+		// A lane change in the air keeps the jump's height and the run's pace (5 a second).
+		Engine.RunSeconds(1f);
+		Input.jumpReleased = true;
+		Engine.RunSeconds(0.15f);
+		float z = runner.position.z;
+		host.Command("swipe left");
+		Assert.True(runner.position.y > 1.2f);
+		Assert.Equal(z - 5f / 3f, runner.position.z, 1);
+		host.Command("wait 1");
+		Assert.Equal(-0.022191f, runner.position.x, 3);
 	}
 }

@@ -83,6 +83,9 @@ public class RuleTests
 		Assert.Equal(2, PlayerMove_V_2.ScoreMultiplierVariable2x);
 		Assert.Equal("2x", play.gui.ScoreMultiplierTextAtPlayArea.text);
 		Assert.True(play.gui.Mission_3_P_Compltion_indicatior.activeSelf);
+		// Once a run: pausing again leaves it.
+		play.Do("tap ResumeButton", "wait 4", "tap PauseButton");
+		Assert.Equal(2, PlayerMove_V_2.ScoreMultiplierVariable2x);
 
 		play = new Play();
 		Play.SetPref("Mission_1_Completion", 1);
