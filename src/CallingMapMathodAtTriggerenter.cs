@@ -8,7 +8,7 @@ public class CallingMapMathodAtTriggerenter : MonoBehaviour {
 
 	public int ListCount;
 
-	Vector3 tempTrasform;
+	Vector3 tempTrainPosition;
 	string gameObjectName;
 	public MapGenerator mp1;
 	public CurvedControls curveController;
@@ -19,7 +19,7 @@ public class CallingMapMathodAtTriggerenter : MonoBehaviour {
 	void Start () 
 	{
 		ListCount=0;
-		tempTrasform =Vector3.zero;
+		tempTrainPosition =Vector3.zero;
 		
 		// Needs an object named "MapGenerator" in the scene, or the next line throws.
 		mp1 = (MapGenerator)GameObject.Find("MapGenerator").GetComponent("MapGenerator");
@@ -66,9 +66,9 @@ public class CallingMapMathodAtTriggerenter : MonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		if(ListCount < myListOfTrains.Count)
 		{
-			tempTrasform = StartPositionOfTrains[ListCount];
-			tempTrasform.z += (-1400 );
-			StartPositionOfTrains[ListCount] = tempTrasform;
+			tempTrainPosition = StartPositionOfTrains[ListCount];
+			tempTrainPosition.z += (-1400 );
+			StartPositionOfTrains[ListCount] = tempTrainPosition;
 			myListOfTrains[ListCount].position = StartPositionOfTrains[ListCount];
 			ListCount++;
 			StartCoroutine(WaitForSecondtoreArrangeTrainsAtNextTime());

@@ -17,7 +17,7 @@ public class PauseTime_GUI : MonoBehaviour {
 	public GameObject notEnoughCoinsTextIndicator;
 		
 	private TouchScreenKeyboard TouchScreen_BoardObj;
-		private string playerName;
+		private string enteredPassword;
 	private bool isKeyBoardOpen = false;
 
 	private int combinationVariable;
@@ -1604,8 +1604,8 @@ public class PauseTime_GUI : MonoBehaviour {
 
 
 			if (TouchScreen_BoardObj.done == true && TouchScreen_BoardObj.wasCanceled == false) {
-				playerName = TouchScreen_BoardObj.text;
-			if (myCode == playerName)
+				enteredPassword = TouchScreen_BoardObj.text;
+			if (myCode == enteredPassword)
 			{
 				
 
@@ -2578,9 +2578,9 @@ public class PauseTime_GUI : MonoBehaviour {
 						RandamMapGenerator.Instance.ResetWholeGame();
 
 					}else if(MouseClickObjectName == "MyPaswrdButton"){
-						playerName = "";
+						enteredPassword = "";
 
-						TouchScreen_BoardObj = TouchScreenKeyboard.Open(playerName, TouchScreenKeyboardType.Default, false, false, true, false, "Enter Pasword");
+						TouchScreen_BoardObj = TouchScreenKeyboard.Open(enteredPassword, TouchScreenKeyboardType.Default, false, false, true, false, "Enter Pasword");
 						isKeyBoardOpen=true;
 
 					}else if(MouseClickObjectName == "ReplayButton"){

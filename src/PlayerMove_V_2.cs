@@ -71,7 +71,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	public AnimationClip BullKill;
 	public AnimationClip BullKill_1;
 	public Transform bullObj;
-	int ranndomNum;
+	int bullKillClipNumber;
 	Vector3 tempPosBull;
 	
 	
@@ -110,15 +110,15 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	private Vector3 targetPosition;
 	private float speedTomove;
 	private float savePosx;     // we need the x coordinates to be the same on both sides
-	private int cntr;  // counter
+	private int slideStepsLeft;
  	private Vector3 temp;
-	private Vector2 screenResolution;
+	private Vector2 inverseScreenResolution;
 	
 	
 	//To calculate total score
 	private int intPrefsVal;
 	private int intPrefsVal_1;
-	private int RandomNumGenerator;
+	private int randomClipNumber;
 	public static int scoreOfRun;
 	private int FetchedScoreMultiplier;
 	private Vector3 temp1;
@@ -258,23 +258,23 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	speedTomove=2; // some random value equal or greater than 2
 	
 	// reset counter
-	cntr = 0;
+	slideStepsLeft = 0;
 	
 	// lane is middle by default
 	mylan = 0; // 0 is middle lane just opposite to middle
 	
 	speed = 5.0f; 	// speedvariation
 	speedCasted = 5;
-	Invoke ("ScoreUpdationAtEveryHalfSecond", 0.4f);
+	Invoke ("ScoreUpdationAtIntervals", 0.4f);
  	
  	Invoke ("WaitForDiableTrueCoroutine" , 2);// two second delay between player hides behind the bull untill player dies
 	
 	
 	// Reciprocals are stored so the swipe code can multiply instead of divide.
-	screenResolution.x = 1f / Screen.width;
-	screenResolution.y = 1f / Screen.height;
+	inverseScreenResolution.x = 1f / Screen.width;
+	inverseScreenResolution.y = 1f / Screen.height;
 	
-	ranndomNum = Random.Range(1,3);
+	bullKillClipNumber = Random.Range(1,3);
 	
 	//clip settings so that no need to write animations under various conditions but would work independently as individual layers
 	GetComponent<Animation>().wrapMode = WrapMode.Loop; // for running animation
@@ -373,7 +373,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	speedTomove=2; // some random value equal or greater than 2
 	
 	// reset counter
-	cntr = 0;
+	slideStepsLeft = 0;
 	
 	// lane is middle by default
 	mylan = 0; // 0 is middle lane just opposite to middle
@@ -384,10 +384,10 @@ public class PlayerMove_V_2 : MonoBehaviour {
  	Invoke ("WaitForDiableTrueCoroutine" , 2);// two second delay between player hides behind the bull untill player dies
 	
 	
-	screenResolution.x = 1f / Screen.width;
-	screenResolution.y = 1f / Screen.height;
+	inverseScreenResolution.x = 1f / Screen.width;
+	inverseScreenResolution.y = 1f / Screen.height;
 	
-	ranndomNum = Random.Range(1,3);
+	bullKillClipNumber = Random.Range(1,3);
 	
 	//clip settings so that no need to write animations under various conditions but would work independently as individual layers
 	GetComponent<Animation>().wrapMode = WrapMode.Loop; // for running animation
@@ -569,19 +569,19 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	{
 		if(Time.timeScale!=1.0f) return;
 		
-		// A lane change spreads over 10 fixed steps of 0.085 (cntr is set to 10 by the gesture),
-		// 0.85 in total. It runs in FixedUpdate so the distance does not depend on frame rate.
+		// A lane change spreads over 10 fixed steps of 0.085 (slideStepsLeft is set to 10 by the
+		// gesture), 0.85 in total. It runs in FixedUpdate so the distance does not depend on frame rate.
 		if (_characterState == CharacterState.SlideLeft ) // swiping left or right of sliding
 		{
 			temp1 = transform.position;
 			temp1.x = temp1.x + 0.085f;
 			transform.position = temp1;
-			// cntr must start above 0. Starting at 0 would step it negative, the check below would
-			// never hit, and the slide would not stop.
-			cntr--;
-			if(cntr == 0)
+			// slideStepsLeft must start above 0. Starting at 0 would step it negative, the check below
+			// would never hit, and the slide would not stop.
+			slideStepsLeft--;
+			if(slideStepsLeft == 0)
 			{
-				_characterState = CharacterState.Run; // back to normal state as cntr reaches 0
+				_characterState = CharacterState.Run; // back to normal state as slideStepsLeft reaches 0
 			}
 		}
 		
@@ -590,8 +590,8 @@ public class PlayerMove_V_2 : MonoBehaviour {
 			temp2 = transform.position;
 			temp2.x = temp2.x - 0.085f;
 			transform.position = temp2;
-			cntr--;
-			if(cntr == 0) 
+			slideStepsLeft--;
+			if(slideStepsLeft == 0) 
 			{
 				_characterState = CharacterState.Run;
 			}
@@ -614,13 +614,13 @@ public class PlayerMove_V_2 : MonoBehaviour {
  		
 		if (_characterState == CharacterState.Jump ) // Player is Jumping?
 		{
-			// RandomNumGenerator is drawn once per gesture: 1 to 3 for a jump and 1 to 2 for a
+			// randomClipNumber is drawn once per gesture: 1 to 3 for a jump and 1 to 2 for a
 			// sweep. The value picks one clip and keeps it for the whole action.
-			if( RandomNumGenerator == 1)
+			if( randomClipNumber == 1)
 				GetComponent<Animation>().CrossFade(jumpAnimation.name);
-			else if( RandomNumGenerator == 2)
+			else if( randomClipNumber == 2)
 				GetComponent<Animation>().CrossFade(jumpAnimation_2.name);
-			else if( RandomNumGenerator == 3)
+			else if( randomClipNumber == 3)
 				GetComponent<Animation>().CrossFade(jumpAnimation_3.name);
 				
 			PlayeFootAudioSource.mute = true;
@@ -640,9 +640,9 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		}
 		else if(_characterState == CharacterState.Sweep)
 		{
-			if( RandomNumGenerator == 1)
+			if( randomClipNumber == 1)
 				GetComponent<Animation>().CrossFade(sweepAnimation.name);
-			else if( RandomNumGenerator == 2)
+			else if( randomClipNumber == 2)
 				GetComponent<Animation>().CrossFade(sweepAnimation_2.name);
 				
 			PlayeFootAudioSource.mute = true;
@@ -684,8 +684,8 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		    // Scaled by 1/width and 1/height so the axis test below compares fractions of the
 		    // screen. On a 1080x1920 screen, 200 px sideways (0.185) against 300 px vertical
 		    // (0.156) counts as horizontal.
-		    changeDeltaXYForUp_Down.x *= screenResolution.x;
-	   		changeDeltaXYForUp_Down.y *= screenResolution.y;
+		    changeDeltaXYForUp_Down.x *= inverseScreenResolution.x;
+	   		changeDeltaXYForUp_Down.y *= inverseScreenResolution.y;
 		   
 			upXYCordinates = Vector2.zero;
 			downXYCordinates = Vector2.zero;
@@ -700,7 +700,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		   					if(mylan >= 0)
 		   					{
    		   						mylan--;
-								cntr= 10;
+								slideStepsLeft= 10;
 								_characterState = CharacterState.SlideLeft;
 								 
    		   					}
@@ -710,7 +710,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 							if(mylan <= 0 )
 							{
 								mylan++;
-								cntr= 10;
+								slideStepsLeft= 10;
  								_characterState = CharacterState.SlideRight;
   		   					}
 					  }
@@ -728,7 +728,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 							 
 							// Random.Range with int arguments excludes the maximum, so this gives
 							// 1 or 2, one per sweep clip.
-							RandomNumGenerator = Random.Range(1,3);
+							randomClipNumber = Random.Range(1,3);
 							// Shrinks the controller to zero height near the ground so the player
 							// passes under obstacles. A coroutine restores it after 0.55 s.
 							controller.center = new Vector3(controller.center.x, 0.065f, controller.center.z);
@@ -772,7 +772,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 						if(_characterState != CharacterState.Jump && controller.isGrounded)
 						{
 							// Range(1,4) gives 1, 2 or 3, one per jump clip.
-							RandomNumGenerator = Random.Range(1,4);
+							randomClipNumber = Random.Range(1,4);
 	  						moveDirection.y = jumpSpeed;
 							_characterState = CharacterState.Jump;
 							
@@ -828,7 +828,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	/// ScoreMultiplierVariable2x while moving forward: 5 * 2 = 10 per tick. While the multiplier is
 	/// 0 the score stays put.
 	/// </summary>
-	void ScoreUpdationAtEveryHalfSecond()
+	void ScoreUpdationAtIntervals()
 	{
 		if(controller.velocity.z < -2)
 		{
@@ -836,7 +836,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 			ScoreCounterText.text = ""+scoreOfRun;
 		}
 		
-		Invoke ("ScoreUpdationAtEveryHalfSecond", 0.18f);
+		Invoke ("ScoreUpdationAtIntervals", 0.18f);
 		
 	}
 	
@@ -873,9 +873,9 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		PlayeFootAudioSource.mute = true;
 		
 		BullRunningAnimationScript.enabled = false;	// stopping running animation
-		// ranndomNum comes from Range(1,3) at start, so it is 1 or 2, one value for each bull kill
-		// clip.
-		switch(ranndomNum)
+		// bullKillClipNumber comes from Range(1,3) at start, so it is 1 or 2, one value for each bull
+		// kill clip.
+		switch(bullKillClipNumber)
 		{
 			case 1:
 			bull.CrossFade(BullKill.name); // kill the player fade bull

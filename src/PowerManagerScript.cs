@@ -68,7 +68,7 @@ public class PowerManagerScript : MonoBehaviour {
 	int rendomValueForSurfPosition;
 	int rendomValueForCapCopterPosition;
 	int rendomValueForScoreMultiplierPosition;
-	int rendomValueForCoinMultiplierPosition;
+	int rendomValueForCoinBagPosition;
 
 	PlayerMove_V_2 script_PlayerMove_V_2;
 	public GameObject PlayerMove_V_2GObj;
@@ -219,7 +219,7 @@ public class PowerManagerScript : MonoBehaviour {
 		rendomValueForCapCopterPosition = Random.Range (0, 11);
 		rendomValueForScoreMultiplierPosition = Random.Range (0, 11);
 		// Indices 0 to 2, so CoinBagPositionLists needs at least 3 entries.
-		rendomValueForCoinMultiplierPosition = Random.Range (0, 3);
+		rendomValueForCoinBagPosition = Random.Range (0, 3);
 
 		// Reparenting and then zeroing localPosition puts the pickup exactly on the chosen spawn
 		// point, and it moves with that point.
@@ -238,7 +238,7 @@ public class PowerManagerScript : MonoBehaviour {
 		ScoreMultiplierObject.transform.parent = ScoreMultiplierPositionLists [rendomValueForScoreMultiplierPosition].transform;
 		ScoreMultiplierObject.transform.localPosition = Vector3.zero;
 
-		CoinBagObject.transform.parent = CoinBagPositionLists [rendomValueForCoinMultiplierPosition].transform;
+		CoinBagObject.transform.parent = CoinBagPositionLists [rendomValueForCoinBagPosition].transform;
 		CoinBagObject.transform.localPosition = Vector3.zero;
 
 		//Initialition of  power times
@@ -603,8 +603,8 @@ public class PowerManagerScript : MonoBehaviour {
 
 		PowerPickUpEffect.SetActive (true);
 		Invoke ("setoffPowerPickUpEffect", 0.7f);
-		rendomValueForCoinMultiplierPosition = Random.Range (0, 3);
-		CoinBagObject.transform.parent = CoinBagPositionLists [rendomValueForCoinMultiplierPosition].transform;
+		rendomValueForCoinBagPosition = Random.Range (0, 3);
+		CoinBagObject.transform.parent = CoinBagPositionLists [rendomValueForCoinBagPosition].transform;
 		CoinBagObject.transform.localPosition = Vector3.zero;
 
 		AudioSource.PlayClipAtPoint (PowerPickUpAudio, mainCameraPosition.position, 0.5f);
