@@ -12,7 +12,7 @@ public class CameraLookAtPlayer : MonoBehaviour
 	void Update () 
 	{
 		// Aims at the player's position again each frame.
-		transform.LookAt(new Vector3(playerPosition.position.x,playerPosition.position.y,playerPosition.position.z));
+		transform.LookAt(playerPosition.position);
 	}
 
 }

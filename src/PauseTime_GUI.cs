@@ -389,7 +389,7 @@ public class PauseTime_GUI : MonoBehaviour {
 		
 		// Keeps the screen aspect at a fixed width of 600. For example, 1080x1920 gives
 		// 600*1920/1080 = 1066.67, which rounds to 1067.
-		int height = Mathf.RoundToInt(width * (float)Screen.height / (float)Screen.width);
+		int height = Mathf.RoundToInt(width * (float)Screen.height / Screen.width);
 		
 		Screen.SetResolution(width, height, true);
 		// Prefs must be initialised before any Prefs read or write below.

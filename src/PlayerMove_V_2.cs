@@ -911,12 +911,12 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		// button, and continueGameUsingKey then refuses.
 		if(totalKeyCount>0){
 		lifeKeyHeadText.text=("Use/Buy Life Keys to continue game");
-		keyButton.GetComponent<UnityEngine.UI.Image>().color = Color.white;
+		keyButton.color = Color.white;
 		}
 		
 		else{
 		lifeKeyHeadText.text=("Buy Life Keys to continue game");
-		keyButton.GetComponent<UnityEngine.UI.Image>().color = buttonDisableColor;
+		keyButton.color = buttonDisableColor;
 		
 		}
 	}
@@ -1307,7 +1307,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 		
 		if(totalKeyCount>0){
 		lifeKeyHeadText.text=("Use/Buy Life Keys to continue game");
-		keyButton.GetComponent<UnityEngine.UI.Image>().color = Color.white;
+		keyButton.color = Color.white;
 		
 		}
 

@@ -191,11 +191,11 @@ public class PowerManagerScript : MonoBehaviour {
 		CancelInvoke ();
 		// The bars are reset to fixed full sizes here. The Start…Scale fields are captured from
 		// these same values at the end of Start, so this reset must stay before that capture.
-		MegnetPowerIndicatorScale.transform.localScale = new Vector3 (0.6041815f, 0.5455871f, 0.3281932f);
-		ShoseIndicatorScale.transform.localScale = new Vector3 (0.6325004f, 0.5455871f, 0.3281932f);
-		SurfIndicatorScale.transform.localScale = new Vector3 (0.6057016f, 0.5385501f, 0.3281932f);
-		CapIndicatorScale.transform.localScale = new Vector3 (0.6082197f, 0.5455871f, 0.3281932f);
-		D2xIndicatorScale.transform.localScale = new Vector3 (0.6027598f, 0.5299229f, 0.3281932f);
+		MegnetPowerIndicatorScale.localScale = new Vector3 (0.6041815f, 0.5455871f, 0.3281932f);
+		ShoseIndicatorScale.localScale = new Vector3 (0.6325004f, 0.5455871f, 0.3281932f);
+		SurfIndicatorScale.localScale = new Vector3 (0.6057016f, 0.5385501f, 0.3281932f);
+		CapIndicatorScale.localScale = new Vector3 (0.6082197f, 0.5455871f, 0.3281932f);
+		D2xIndicatorScale.localScale = new Vector3 (0.6027598f, 0.5299229f, 0.3281932f);
 		i_colliderCounter = 0;
 
 		MegnetPowerEffect.SetActive (false);
