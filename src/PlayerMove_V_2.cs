@@ -721,7 +721,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 	   		else if(isFlyPowerOn == false )       		// calculating up and down
  			{
   		 
-		   			if(changeDeltaXY.y >= 3)       // UP SWIPE
+		   			if(changeDeltaXY.y >= 3)       // DOWN SWIPE
 					{
 						 if(controller.isGrounded)
 						 {
@@ -736,7 +736,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 							_characterState = CharacterState.Sweep;
 							StartCoroutine(ResettingCharecterControllerCordinatesAfterSweep());
 							
-							switch(mylan) // it is because of the problem with the lanes if the player is in left lane and there's no regular takeable bush and player swipes upward then the animation of sweeping is there but blocking the rest of all obstacles 
+							switch(mylan) // it is because of the problem with the lanes if the player is in left lane and there's no regular takeable bush and player swipes downward then the animation of sweeping is there but blocking the rest of all obstacles 
 							{
 								case -1:
 									sweep_LeftLane_Counter++;
@@ -752,7 +752,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 							}
 						 }
 						 
-						 else if(!controller.isGrounded) // condition if player jumps and swipes up while in air then faster down with swipe
+						 else if(!controller.isGrounded) // condition if player jumps and swipes down while in air then faster down with swipe
 						 {
 							// In the air this gesture does not sweep. It raises gravity to 50 so
 							// the player drops faster, and gravity goes back to 17 on the next
@@ -765,7 +765,7 @@ public class PlayerMove_V_2 : MonoBehaviour {
 						 }
 					}
 			 		
-			 		else if(changeDeltaXY.y <= -3) // DOWN SWIPE SO JUMP
+			 		else if(changeDeltaXY.y <= -3) // UP SWIPE SO JUMP
 			 		{	
 						// Both checks are needed: isGrounded alone could allow a second jump on
 						// the frame the player lands while still in the Jump state.
