@@ -50,14 +50,14 @@ public class JobTests
 	public void RunControls_ChangeLanesJumpAndSweep()
 	{
 		Play play = new Play().Do("tap TapToStartText", "swipe right");
-		Assert.Equal(-0.872191f, play.position.x, 3);
+		Assert.Equal(GameScene.Lanes[2], play.position.x, 3);
 		play.Do("swipe up");
 		Assert.True(play.position.y > 0.2f);
 		Assert.Equal(1, PlayerMove_V_2.jump_RightLane_Counter);
 		play.Do("swipe down");
 		Assert.Equal(17f, PlayerMove_V_2.gravity);
 		play.Do("wait 0.5", "swipe left");
-		Assert.Equal(-0.022191f, play.position.x, 3);
+		Assert.Equal(GameScene.Lanes[1], play.position.x, 3);
 
 		play.Do("swipe down");
 		CharacterController controller = play.runner.GetComponent<CharacterController>();
@@ -488,15 +488,15 @@ public class JobTests
 		Transform runner = GameObject.Find("playerPosition").transform;
 		host.Command("swipe left");
 		host.Command("wait 0.3");
-		Assert.Equal(0.827809f, runner.position.x, 3);
+		Assert.Equal(GameScene.Lanes[0], runner.position.x, 3);
 		host.Command("swipe left");
 		host.Command("wait 0.3");
-		Assert.Equal(0.827809f, runner.position.x, 3);
+		Assert.Equal(GameScene.Lanes[0], runner.position.x, 3);
 		host.Command("swipe right");
 		host.Command("wait 0.3");
 		host.Command("swipe right");
 		host.Command("wait 0.3");
-		Assert.Equal(-0.872191f, runner.position.x, 3);
+		Assert.Equal(GameScene.Lanes[2], runner.position.x, 3);
 
 		Animation animation = runner.GetComponent<Animation>();
 		Input.jumpReleased = true;
@@ -517,6 +517,6 @@ public class JobTests
 		Assert.True(runner.position.y > 1.2f);
 		Assert.Equal(z - 5f / 3f, runner.position.z, 1);
 		host.Command("wait 1");
-		Assert.Equal(-0.022191f, runner.position.x, 3);
+		Assert.Equal(GameScene.Lanes[1], runner.position.x, 3);
 	}
 }

@@ -8,9 +8,9 @@ public class RuleTests
 	public void LaneChanges_StopAtTheOuterLanes()
 	{
 		Play play = new Play().Do("tap TapToStartText", "swipe left", "swipe left");
-		Assert.Equal(0.827809f, play.position.x, 3);
+		Assert.Equal(GameScene.Lanes[0], play.position.x, 3);
 		play.Do("swipe right", "swipe right", "swipe right");
-		Assert.Equal(-0.872191f, play.position.x, 3);
+		Assert.Equal(GameScene.Lanes[2], play.position.x, 3);
 	}
 
 	[Fact]
